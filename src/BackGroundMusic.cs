@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BackGroundMusic : MonoBehaviour
+{
+    public AudioSource _audioSource;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GoodGuyAI : MonoBehaviour
+{
+    public int direction;
+}

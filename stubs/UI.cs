@@ -1,0 +1,8 @@
+// Stand-in for Unity's UI text.
+namespace UnityEngine.UI;
+
+public class Text : MonoBehaviour
+{
+	public string text;
+	public Color color = new() { a = 1 };
+}
