@@ -99,10 +99,11 @@ public class MonoBehaviour : Component
 			foreach (var due in invokes.Where(i => i.at <= step).ToList())
 			{
 				invokes.Remove(due);
+				if (!GameObject.scene.Contains(due.behaviour.gameObject))
+					continue;
 				if (due.every > 0)
 					invokes.Add(due with { at = step + due.every });
-				if (GameObject.scene.Contains(due.behaviour.gameObject))
-					due.behaviour.Call(due.method);
+				due.behaviour.Call(due.method);
 			}
 			behaviours.ForEach(b => b.Call("LateUpdate"));
 		}
