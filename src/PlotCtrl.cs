@@ -17,12 +17,12 @@ public class PlotCtrl : MonoBehaviour
 	{
 		// Saved plots are one space-separated string with a leading space, so the split yields an
 		// empty first entry that is skipped.
-		string[] playerPrefs = PlayerPrefs.GetString("plots", string.Empty).Split(' ');
+		string[] savedPlots = PlayerPrefs.GetString("plots", string.Empty).Split(' ');
 		
 		RectTransform pos = GetComponent<RectTransform>();
         pos.localPosition = Vector3.zero;
 		DisableAll();
-		foreach (string index in playerPrefs)
+		foreach (string index in savedPlots)
 		{
 			Debug.Log(index);
 			if (index != string.Empty)
@@ -62,13 +62,13 @@ public class PlotCtrl : MonoBehaviour
 
 	public static void AddPlotIndex(int i)
 	{
-		string playerPrefs = PlayerPrefs.GetString("plots", string.Empty);
+		string savedPlots = PlayerPrefs.GetString("plots", string.Empty);
 		// Plain substring test: it works only while every index is one digit, as with the 0 to 5
 		// range used here.
-		if (!playerPrefs.Contains(i.ToString()))
+		if (!savedPlots.Contains(i.ToString()))
 		{
-			playerPrefs += " " + i.ToString();
-			PlayerPrefs.SetString("plots", playerPrefs);
+			savedPlots += " " + i.ToString();
+			PlayerPrefs.SetString("plots", savedPlots);
 			PlayerPrefs.Save();
 		}
 	}
@@ -76,12 +76,12 @@ public class PlotCtrl : MonoBehaviour
     public static int AddRandomPlot()
     {
         List<int> available = new List<int>();
-        string playerPrefs = PlayerPrefs.GetString("plots", string.Empty);
+        string savedPlots = PlayerPrefs.GetString("plots", string.Empty);
         // Six plot pages exist; returns -1 once all are unlocked, otherwise unlocks and returns a
         // random locked one.
         for (int i = 0; i < 6; i++)
         {
-            if (!playerPrefs.Contains(i.ToString()))
+            if (!savedPlots.Contains(i.ToString()))
                 available.Add(i);
         }
 
